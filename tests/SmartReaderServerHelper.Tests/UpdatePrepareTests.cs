@@ -13,7 +13,7 @@ public class UpdatePrepareTests
         Harness.InstallServer(typeof(UpdatePrepareTests).Assembly.Location);
         const string updateList = """
             [
-              { "platform": "windows", "appId": "SmartReaderServer", "version": "3.1.4", "path": "a.zip", "releaseNotes": "" },
+              { "platform": "windows", "appId": "SmartReaderServer", "version": "3.1.4.0", "path": "a.zip", "releaseNotes": "" },
               { "platform": "linux", "appId": "SmartReaderServer", "version": "9.0.0", "path": "b.zip", "releaseNotes": "" },
               { "platform": "windows", "appId": "SmartReaderServerClient", "version": "9.0.0", "path": "c.zip", "releaseNotes": "" }
             ]
