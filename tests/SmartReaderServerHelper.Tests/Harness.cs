@@ -98,7 +98,7 @@ internal static class Harness
     internal static void ShowUntil<TForm>(Func<TForm> create, Func<TForm, bool> done, Action<TForm> check) where TForm : Form
     {
         ExceptionDispatchInfo failure = null;
-        using ManualResetEventSlim finished = new();
+        ManualResetEventSlim finished = new();
         UiWork.Add(() =>
         {
             try
