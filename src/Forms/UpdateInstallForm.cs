@@ -25,6 +25,8 @@ public partial class UpdateInstallForm : Form
         // The handler is subscribed in the constructor, before Load starts the install, so no
         // early progress message is missed.
         updateService.OnUpdateProgressChanged += UpdateService_OnUpdateProgressChanged;
+        // Closing the window releases the handler, so no later message invokes on the disposed form.
+        FormClosed += (_, _) => updateService.OnUpdateProgressChanged -= UpdateService_OnUpdateProgressChanged;
     }
 
     /// <summary>

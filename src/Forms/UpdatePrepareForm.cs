@@ -25,6 +25,8 @@ public partial class UpdatePrepareForm : Form
         // The handler is subscribed before Load calls PrepareForUpdateAsync, so the first
         // "Kontroluje se" message is not lost.
         updateService.OnUpdateProgressChanged += UpdateService_OnUpdateProgressChanged;
+        // Closing the window releases the handler, so no later message invokes on the disposed form.
+        FormClosed += (_, _) => updateService.OnUpdateProgressChanged -= UpdateService_OnUpdateProgressChanged;
     }
 
     /// <summary>

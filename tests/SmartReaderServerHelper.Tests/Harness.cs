@@ -1,8 +1,10 @@
 using System.Collections.Concurrent;
 using System.Configuration;
 using System.Net;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Text;
+using SmartReaderServerHelper.Services;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -121,5 +123,30 @@ internal static class Harness
         });
         Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "The window did not finish: an error box is open.");
         failure?.Throw();
+    }
+
+    /// <summary>
+    /// Shows the window that <paramref name="create"/> makes and closes it at once, as its close box does
+    /// while its job runs on, then pumps messages until the job reports <paramref name="lastMessage"/>.
+    /// Fails where a later message to the closed window opens an error box.
+    /// </summary>
+    internal static void CloseWhileRunning<TForm>(Func<TForm> create, string lastMessage) where TForm : Form
+    {
+        bool ended = false;
+        ShowUntil(() =>
+        {
+            TForm form = create();
+            // Listening after the window, the test learns when the window's service has ended.
+            UpdateService updateService = (UpdateService)typeof(TForm).GetField("updateService", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            updateService.OnUpdateProgressChanged += message => ended = message == lastMessage;
+            return form;
+        }, form =>
+        {
+            if (!form.IsDisposed)
+            {
+                form.Close();
+            }
+            return ended;
+        }, form => Assert.True(form.IsDisposed));
     }
 }

@@ -23,6 +23,12 @@ public class UpdateInstallTests
         Assert.Equal(typeof(UpdateService).Assembly.GetName().Version, new AboutService().GetSrsVersion());
         Assert.Equal("2", File.ReadAllText(Path.Combine(Path.GetDirectoryName(Harness.SrsPath), "data", "readers.txt")));
         Assert.False(Directory.Exists(UpdateService.StagingFolder));
+
+        // Closed while it installs, the window takes no later message and the install runs to its end.
+        Directory.CreateDirectory(UpdateService.PackageFolder);
+        File.Copy(typeof(UpdateInstallTests).Assembly.Location, Path.Combine(UpdateService.PackageFolder, "SmartReaderServer.exe"));
+        Harness.CloseWhileRunning(() => new UpdateInstallForm(), "Aktualizace proběhla úspěšně.");
+        Assert.Equal(typeof(UpdateInstallTests).Assembly.GetName().Version, new AboutService().GetSrsVersion());
     }
 
     [Fact]

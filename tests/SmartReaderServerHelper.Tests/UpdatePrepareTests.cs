@@ -26,6 +26,9 @@ public class UpdatePrepareTests
             Assert.Equal(100, ((ProgressBar)form.Controls["ProgressBar"]).Value);
             Assert.True(form.Controls["OkButton"].Enabled);
         });
+
+        // Closed while the list is asked for, the window takes no later message.
+        Harness.CloseWhileRunning(() => new UpdatePrepareForm(), "Máte nainstalovanou nejnovější verzi.");
     }
 
     [Fact]
