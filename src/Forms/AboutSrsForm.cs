@@ -37,7 +37,7 @@ namespace SmartReaderServerHelper.Forms
         /// This method is called when the form is loaded and used to perform actions specific to the form loading.
         /// In this case, it updates the text of the labels with the detected versions.
         /// </summary>
-        /// <param name="as">The source of the event.</param>
+        /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         /// <remarks>
         /// This method performs the following actions:
@@ -45,7 +45,7 @@ namespace SmartReaderServerHelper.Forms
         /// 2. Updates the text of the <see cref="SrsVersionLabel"/> and <see cref="SrshVersionLabel"/> label to show the versions or that the server version was not found.
         /// 3. Logs the start and end of the method.
         /// </remarks>
-        private void UpdateForm_OnLoad(object @as, EventArgs e)
+        private void UpdateForm_OnLoad(object sender, EventArgs e)
         {
             // Load runs on the UI thread before the form is first shown, so both version lookups
             // finish before the window is painted.
@@ -70,14 +70,14 @@ namespace SmartReaderServerHelper.Forms
         /// Handles the Click event of the OkButton.
         /// This method is called when the OkButton is clicked and is used to close the form.
         /// </summary>
-        /// <param name="as">The source of the event, which is the OkButton.</param>
+        /// <param name="sender">The source of the event, which is the OkButton.</param>
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         /// <remarks>
         /// This method performs the following actions:
         /// 1. Closes the form.
         /// 2. Logs the start and end of the method.
         /// </remarks>
-        private void OkButton_OnClicked(object @as, EventArgs e)
+        private void OkButton_OnClicked(object sender, EventArgs e)
         {
             Logger.Trace("Start of OkButton_OnClicked method");
 

@@ -133,14 +133,14 @@ public partial class UpdateInstallForm : Form
     /// Handles the Click event of the OkButton.
     /// This method is called when the OkButton is clicked and is used to close the UpdateForm.
     /// </summary>
-    /// <param name="as">The source of the event, which is the OkButton.</param>
+    /// <param name="sender">The source of the event, which is the OkButton.</param>
     /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
     /// <remarks>
     /// This method performs the following actions:
     /// 1. Closes the form.
     /// 2. Logs the start and end of the method.
     /// </remarks>
-    private void OkButton_OnClicked(object @as, EventArgs e)
+    private void OkButton_OnClicked(object sender, EventArgs e)
     {
         Logger.Trace("Start of OkButton_OnClicked method");
 
