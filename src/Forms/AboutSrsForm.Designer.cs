@@ -92,7 +92,7 @@ namespace SmartReaderServerHelper.Forms
             Name = "AboutSrsForm";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "O aplikaci lorvaLix Smart Reader Server";
-            Load += UpdateForm_OnLoad;
+            Load += AboutSrsForm_OnLoad;
             ResumeLayout(false);
             PerformLayout();
         }

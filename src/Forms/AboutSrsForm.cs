@@ -45,11 +45,11 @@ namespace SmartReaderServerHelper.Forms
         /// 2. Updates the text of the <see cref="SrsVersionLabel"/> and <see cref="SrshVersionLabel"/> label to show the versions or that the server version was not found.
         /// 3. Logs the start and end of the method.
         /// </remarks>
-        private void UpdateForm_OnLoad(object sender, EventArgs e)
+        private void AboutSrsForm_OnLoad(object sender, EventArgs e)
         {
             // Load runs on the UI thread before the form is first shown, so both version lookups
             // finish before the window is painted.
-            Logger.Trace("Start of UpdateForm_OnLoad method");
+            Logger.Trace("Start of AboutSrsForm_OnLoad method");
 
             var srsVersion = aboutService.GetSrsVersion();
 
@@ -63,7 +63,7 @@ namespace SmartReaderServerHelper.Forms
             string srshTextToSet = SrshVersionFoundLabelText + srshVersion.ToString();
             SrshVersionLabel.Text = srshTextToSet;
 
-            Logger.Trace("End of UpdateForm_OnLoad method");
+            Logger.Trace("End of AboutSrsForm_OnLoad method");
         }
 
         /// <summary>
