@@ -55,13 +55,10 @@ namespace SmartReaderServerHelper.Forms
 
             // A null server version means it was not detected; the label then shows only the
             // not-found text, with no version appended.
-            string srsTextToSet = (srsVersion is null) ? SrsVersionNotFoundLabelText : SrsVersionFoundLabelText + srsVersion.ToString(); 
-
-            SrsVersionLabel.Text = srsTextToSet;
+            SrsVersionLabel.Text = (srsVersion is null) ? SrsVersionNotFoundLabelText : SrsVersionFoundLabelText + srsVersion.ToString();
 
             var srshVersion = aboutService.GetSrsHelperVersion();
-            string srshTextToSet = SrshVersionFoundLabelText + srshVersion.ToString();
-            SrshVersionLabel.Text = srshTextToSet;
+            SrshVersionLabel.Text = SrshVersionFoundLabelText + srshVersion.ToString();
 
             Logger.Trace("End of AboutSrsForm_OnLoad method");
         }
